@@ -1,0 +1,7 @@
+namespace MicroBlog
+{
+    class TUser
+    {
+        public static TAppTool UserState;
+    }
+}
