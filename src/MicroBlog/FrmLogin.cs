@@ -38,7 +38,7 @@ namespace MicroBlog
 
         private void button2_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            this.Close(); //frmMain_Load随后退出程序；在对话框中调用Application.Exit会使Mono的主循环无法结束
         }
 
         private void FrmLogin_Load(object sender, EventArgs e)

@@ -9,7 +9,7 @@ namespace MicroBlog
     class XmlReadWrite
     {
         //取得路径
-        static string FileName =Environment.CurrentDirectory + "\\AppTool.xml"; 
+        static string FileName = Path.Combine(Environment.CurrentDirectory, "AppTool.xml");
 
         //加载数据
         public static void ReadString()
@@ -23,9 +23,7 @@ namespace MicroBlog
             xmlr.ReadStartElement("UserName");
             TUser.UserState.UserName = DecStr(xmlr.ReadString());
             xmlr.ReadEndElement();
-            xmlr.ReadStartElement("UserPwd");
-            TUser.UserState.UserPwd =DecStr(xmlr.ReadString());
-            xmlr.ReadEndElement();
+            TUser.UserState.UserPwd =DecStr(xmlr.ReadElementString("UserPwd"));
             xmlr.ReadStartElement("IsSave");
             TUser.UserState.IsSave =xmlr.ReadString();
             xmlr.ReadEndElement();

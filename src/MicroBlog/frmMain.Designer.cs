@@ -350,6 +350,7 @@ namespace MicroBlog
 
         private void frmMain_Shown(object sender, EventArgs e)
         {
+            if (SinaMicroBlog.ShareClass.IsTrue != "true") return; //取消登陆后Mono仍然触发Shown
             Sina = SinaMicroBlog.ShareClass.Sina;
             SinaMicroBlog.ShareClass.GetBlogInfo(Sina.GetFriends_TimeLine("", "", "", ""));
             CreateSender();
@@ -373,7 +374,7 @@ namespace MicroBlog
         private void DelTmpFiles()
         {
             List<String> lstFiles = new List<String>();
-            lstFiles = SinaMicroBlog.ShareClass.GetFiles(SinaMicroBlog.ShareClass.GetAppPath()+ "\\img\\tmp", "*");
+            lstFiles = SinaMicroBlog.ShareClass.GetFiles(Path.Combine(SinaMicroBlog.ShareClass.GetAppPath(), "Img", "tmp"), "*");
             foreach (String fileName in lstFiles)
                 File.Delete(fileName);
         }
@@ -383,9 +384,43 @@ namespace MicroBlog
             DelTmpFiles();
         }
 
+        //对最后选中的微博(LocalId)或评论(F_LocalId)打开转发评论窗口
+        private bool ShowReComment(string type)
+        {
+            if (SinaMicroBlog.ShareClass.ReComment.LocalId >= SinaMicroBlog.ShareClass.BlogInfo.Count)
+            {
+                SinaMicroBlog.ShareClass.ShowBox("请先在微博列表中选择一条微博.");
+                return false;
+            }
+            SinaMicroBlog.ShareClass.ReComment.type = type;
+            frmReComment frm = new frmReComment();
+            frm.ShowDialog();
+            frm.Dispose();
+            return true;
+        }
+
+        private void 转发微博ZToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowReComment("A");
+        }
+
         private void 评论微博CToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (!ShowReComment("B")) return;
+            SinaMicroBlog.ShareClass.GetSubBlogInfo(SinaMicroBlog.ShareClass.BlogInfo[SinaMicroBlog.ShareClass.ReComment.LocalId].Id);
+            CreateSubSender();
+        }
 
+        private void 评论其它评论PToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (SinaMicroBlog.ShareClass.ReComment.F_LocalId >= SinaMicroBlog.ShareClass.SubBlogInfo.Count)
+            {
+                SinaMicroBlog.ShareClass.ShowBox("请先点 评论:N 打开一条微博的评论列表.");
+                return;
+            }
+            if (!ShowReComment("C")) return;
+            SinaMicroBlog.ShareClass.GetSubBlogInfo(SinaMicroBlog.ShareClass.BlogInfo[SinaMicroBlog.ShareClass.ReComment.LocalId].Id);
+            CreateSubSender();
         }
         private void linkLabel1_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
@@ -821,6 +856,7 @@ namespace MicroBlog
             this.转发微博ZToolStripMenuItem.Name = "转发微博ZToolStripMenuItem";
             this.转发微博ZToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
             this.转发微博ZToolStripMenuItem.Text = "转发微博(&R)";
+            this.转发微博ZToolStripMenuItem.Click += new System.EventHandler(this.转发微博ZToolStripMenuItem_Click);
             // 
             // 评论微博CToolStripMenuItem
             // 
@@ -834,6 +870,7 @@ namespace MicroBlog
             this.评论其它评论PToolStripMenuItem.Name = "评论其它评论PToolStripMenuItem";
             this.评论其它评论PToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
             this.评论其它评论PToolStripMenuItem.Text = "评论其它评论(&P)";
+            this.评论其它评论PToolStripMenuItem.Click += new System.EventHandler(this.评论其它评论PToolStripMenuItem_Click);
             // 
             // 设置TToolStripMenuItem
             // 

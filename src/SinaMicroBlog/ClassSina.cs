@@ -17,7 +17,7 @@ namespace SinaMicroBlog
         private const string AppKey = "source=" + AppSource;
         private const string Suffix = ".xml";
         private const string SuffixAdd = Suffix + "?" + AppKey;
-        private const string ApiUrl = "http://api.t.sina.com.cn/";
+        private static string ApiUrl { get { return MicroBlog.Properties.Settings.Default.ApiUrl; } } //App.config中的ApiUrl
         private const string Boundary = "---------------------------7da1383ae0206";
         private const string BoundaryLine = "-----------------------------7da1383ae0206";
 

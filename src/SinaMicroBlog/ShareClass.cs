@@ -219,11 +219,11 @@ namespace SinaMicroBlog
         //取得指定图片名称和下载回来
         public static string GetImgNameAndPathAndDown(string Url,string type)
         {
-            string name =GetAppPath()+"\\Img\\tmp";
+            string name = Path.Combine(GetAppPath(), "Img", "tmp");
             if (!Directory.Exists(name))
                 CreateDirtroy(name);
             string dir = name;
-            name = name + "\\"+type+UrlToFileName(Url);
+            name = Path.Combine(name, type + UrlToFileName(Url));
             if (!IsInsideFolder(dir, name))
                 return name;
             //先判断图片文件是否存在
@@ -238,11 +238,11 @@ namespace SinaMicroBlog
         //取得头像指定图片名称和下载回来
         public static string GetTouXiangNameAndPathAndDown(string Url)
         {
-            string name =GetAppPath()+"\\Img\\tmp";
+            string name = Path.Combine(GetAppPath(), "Img", "tmp");
             if (!Directory.Exists(name))
                 CreateDirtroy(name);
             string dir = name;
-            name = name + "\\" + UrlToFileName(Url);
+            name = Path.Combine(name, UrlToFileName(Url));
             if (!IsInsideFolder(dir, name))
                 return name;
             //先判断图片文件是否存在
@@ -258,7 +258,7 @@ namespace SinaMicroBlog
         {
             try
             {
-                string root = Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+                string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 return Path.GetFullPath(file).StartsWith(root, StringComparison.OrdinalIgnoreCase);
             }
             catch
@@ -302,7 +302,7 @@ namespace SinaMicroBlog
          foreach (FileInfo f in fi)
          {
              if(type=="*")
-             list.Add(DirName + "\\" + f.Name);
+             list.Add(Path.Combine(DirName, f.Name));
              else
              {
                  if (f.Extension == type) list.Add(f.Name); 
@@ -323,6 +323,7 @@ namespace SinaMicroBlog
      public static void GetPinLunZuanFaCount(string Str)
      {
          PinLunZuanFaCount.Clear();
+         if (Str == "") return; //GetCounts对空列表返回空串
          XmlDocument xml = new XmlDocument();
          xml.LoadXml(Str);
          XmlNode root = xml.DocumentElement;
