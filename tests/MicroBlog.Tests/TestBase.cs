@@ -26,6 +26,7 @@ namespace MicroBlog.Tests
         protected readonly List<string> Boxes = new List<string>();
         private readonly List<KeyValuePair<Type, Action<Form>>> pending = new List<KeyValuePair<Type, Action<Form>>>();
         private readonly Timer timer = new Timer { Interval = 50 };
+        private Exception failure;
 
         static TestBase()
         {
@@ -53,6 +54,7 @@ namespace MicroBlog.Tests
             timer.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             Server.Stop();
+            if (failure != null) throw new TargetInvocationException(failure);
         }
 
         /// <summary>Runs the action on the next window of type T that opens.</summary>
@@ -76,7 +78,11 @@ namespace MicroBlog.Tests
                 if (i < 0) continue;
                 Action<Form> action = pending[i].Value;
                 pending.RemoveAt(i);
-                f.BeginInvoke((Action)(() => action(f))); //outside the Tick, so that the timer serves the windows it opens
+                f.BeginInvoke((Action)(() => //outside the Tick, so that the timer serves the windows it opens
+                {
+                    try { action(f); }
+                    catch (Exception ex) { failure = failure ?? ex; f.Close(); }
+                }));
             }
         }
 
@@ -94,16 +100,14 @@ namespace MicroBlog.Tests
                 Get<CheckBox>(f, "chkLogin").Checked = autoLogin;
                 Click(Get<Button>(f, "button1"));
             });
-            Exception failure = null;
             frmMain main = new frmMain();
             main.Shown += (s, e) => main.BeginInvoke((Action)(() =>
             {
                 try { steps(main); }
-                catch (Exception ex) { failure = ex; }
+                catch (Exception ex) { failure = failure ?? ex; }
                 main.Close();
             }));
             Application.Run(main);
-            if (failure != null) throw new TargetInvocationException(failure);
         }
 
         /// <summary>Lets the window system answer, until the condition holds or five seconds pass.</summary>
