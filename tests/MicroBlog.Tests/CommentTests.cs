@@ -96,7 +96,7 @@ namespace MicroBlog.Tests
 
                 Assert.Equal("你好！", answered);
                 Assert.Equal("回复@小雨:谢谢", ShareClass.SubBlogInfo[0].Text);
-                Assert.Equal(3, Texts(Side(main)).Count - 1);
+                Assert.Equal(4, Texts(Side(main)).Count);
             });
         }
 

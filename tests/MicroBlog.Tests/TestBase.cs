@@ -105,7 +105,7 @@ namespace MicroBlog.Tests
             {
                 try { steps(main); }
                 catch (Exception ex) { failure = failure ?? ex; }
-                main.Close();
+                if (!main.IsDisposed) main.Close();
             }));
             Application.Run(main);
         }
