@@ -27,16 +27,20 @@ namespace MicroBlog.Tests
         private readonly List<KeyValuePair<Type, Action<Form>>> pending = new List<KeyValuePair<Type, Action<Form>>>();
         private readonly Timer timer = new Timer { Interval = 50 };
         private Exception failure;
+        private static TestBase current;
 
         static TestBase()
         {
             Directory.CreateDirectory(Dir);
             Environment.CurrentDirectory = Dir;
+            //an exception in a form's event fails the running test, rather than ending the message loops of the later ones
+            Application.ThreadException += (s, e) => current.failure = current.failure ?? e.Exception;
         }
 
         protected TestBase(int hourlyLimit = 1000)
         {
             File.Copy(Path.Combine(Output, "AppTool.xml"), Path.Combine(Dir, "AppTool.xml"), true);
+            if (Directory.Exists(Path.Combine(Dir, "Img"))) Directory.Delete(Path.Combine(Dir, "Img"), true);
             Server = new StubServer(new SinaApi(Path.Combine(Output, "seed.xml"), hourlyLimit));
             Server.Start(0);
             Properties.Settings.Default["ApiUrl"] = "http://127.0.0.1:" + Server.Port + "/";
@@ -45,6 +49,7 @@ namespace MicroBlog.Tests
             ShareClass.ReComment = new ShareClass.TReComment();
             ShareClass.BlogInfo.Clear();
             ShareClass.SubBlogInfo.Clear();
+            current = this;
             timer.Tick += Serve;
             timer.Start();
         }
