@@ -104,6 +104,8 @@ namespace MicroBlog.Tests
                 Assert.Equal(3, Boxes.Count);
                 Assert.Matches("^你的单小时点击数已满，请[0-9]+分钟后再登陆．$", Boxes[2]);
                 Assert.True(main.IsDisposed);
+                ShareClass.Sina.GetMsgNoRead();
+                Assert.Equal(3, Boxes.Count);
             });
         }
     }
