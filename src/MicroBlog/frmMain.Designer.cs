@@ -188,6 +188,7 @@ namespace MicroBlog
         {
             InitializeComponent();
             this.SizeChanged += new EventHandler(MainFrm_SizeChanged); 
+            Application.ApplicationExit += delegate { this.notifyIcon.Visible = false; }; //Mono中托盘图标须在程序结束前移除
         }
 
         private void 好友更新ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -447,8 +448,10 @@ namespace MicroBlog
 
         private void 打开主窗口ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.SizeChanged -= new EventHandler(MainFrm_SizeChanged); //Mono中显示最小化的窗体会触发SizeChanged,不能再隐藏
             this.Visible = true;
             this.WindowState = FormWindowState.Normal;
+            this.SizeChanged += new EventHandler(MainFrm_SizeChanged);
             this.notifyIcon.Visible = false;
         }
 

@@ -77,6 +77,7 @@ namespace MicroBlog.Tests
             Application.Run(main);
 
             Assert.True(main.IsDisposed);
+            Assert.False(Get<NotifyIcon>(main, "notifyIcon").Visible); //the tray icon is gone before Mono closes its X connection
             Assert.NotEqual("true", ShareClass.IsTrue);
         }
     }

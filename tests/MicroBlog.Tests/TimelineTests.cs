@@ -158,9 +158,15 @@ namespace MicroBlog.Tests
                 Assert.True(tray.Visible);
 
                 Click(Get<ToolStripMenuItem>(main, "打开主窗口ToolStripMenuItem"));
-                Until(() => main.WindowState == FormWindowState.Normal);
+                Until(() => main.Visible && main.WindowState == FormWindowState.Normal);
+                Assert.True(main.Visible);
+                Assert.True(Get<MenuStrip>(main, "menuStrip1").Visible);
                 Assert.Equal(FormWindowState.Normal, main.WindowState);
                 Assert.False(tray.Visible);
+
+                main.WindowState = FormWindowState.Minimized; //and once more after the restore
+                Until(() => !main.Visible);
+                Assert.True(tray.Visible);
             });
         }
 
