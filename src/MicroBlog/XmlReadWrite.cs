@@ -36,7 +36,6 @@ namespace MicroBlog
         //保存数据
         public static void WriteString()
         {
-            if (!File.Exists(FileName)) return;
                  //保存任的自定义设置
            XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
             //设置XmlWriterSettings对象

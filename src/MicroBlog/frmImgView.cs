@@ -24,6 +24,7 @@ namespace MicroBlog
 
         private void digSave_FileOk(object sender, CancelEventArgs e)
         {
+            if (pictureBox1.Image == null) { ShareClass.ShowBox("图片还没有载入，请稍后再保存."); return; }
             pictureBox1.Image.Save(digSave.FileName);            
         } //digSave_FileOk
 

@@ -163,6 +163,7 @@ namespace MicroBlog
 
         private SinaMicroBlog.ClassSina Sina;
         private int Hotkey1;
+        private Hotkey id1;
 
         #endregion
 
@@ -297,7 +298,7 @@ namespace MicroBlog
                 Application.Exit();
             else
             {
-                Hotkey id1 = new Hotkey(Handle);
+                id1 = new Hotkey(Handle);
                 Hotkey1 = id1.RegisterHotkey(Keys.F2, Hotkey.KeyFlags.MOD_CONTROL);
                 id1.OnHotkey += new HotkeyEventHandler(OnHotkey); 
             }
@@ -382,17 +383,19 @@ namespace MicroBlog
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            if (id1 != null) id1.UnregisterHotkeys();
             DelTmpFiles();
         }
 
         //对最后选中的微博(LocalId)或评论(F_LocalId)打开转发评论窗口
         private bool ShowReComment(string type)
         {
-            if (SinaMicroBlog.ShareClass.ReComment.LocalId >= SinaMicroBlog.ShareClass.BlogInfo.Count)
+            if (type != "C" && SinaMicroBlog.ShareClass.ReComment.LocalId >= SinaMicroBlog.ShareClass.BlogInfo.Count)
             {
                 SinaMicroBlog.ShareClass.ShowBox("请先在微博列表中选择一条微博.");
                 return false;
             }
+            if (type != "C") SinaMicroBlog.ShareClass.ReComment.Blog = SinaMicroBlog.ShareClass.BlogInfo[SinaMicroBlog.ShareClass.ReComment.LocalId]; //转发和评论对着所选的微博，回复评论对着已打开的评论列表的微博
             SinaMicroBlog.ShareClass.ReComment.type = type;
             frmReComment frm = new frmReComment();
             frm.ShowDialog();
@@ -420,7 +423,7 @@ namespace MicroBlog
                 return;
             }
             if (!ShowReComment("C")) return;
-            SinaMicroBlog.ShareClass.GetSubBlogInfo(SinaMicroBlog.ShareClass.BlogInfo[SinaMicroBlog.ShareClass.ReComment.LocalId].Id);
+            SinaMicroBlog.ShareClass.GetSubBlogInfo(SinaMicroBlog.ShareClass.ReComment.Blog.Id);
             CreateSubSender();
         }
         private void linkLabel1_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)

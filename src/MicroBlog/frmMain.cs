@@ -114,8 +114,8 @@ namespace MicroBlog
 
                 
                 // Only the first "http" is made clickable, with a fixed length of 23 characters.
-                // linkLabel1_LinkClicked cuts the same 23 characters, so the two lengths must stay
-                // equal.
+                // linkLabel1_LinkClicked cuts the same 23 characters, or fewer at the end of the
+                // text, so the two lengths must stay equal.
                 int LinkIndex=ShareClass.BlogInfo[i].Text.IndexOf("http");
                 LinkLabel labelInfo = new LinkLabel();
                 labelInfo.Name = "info" + Convert.ToString(i);
@@ -131,7 +131,7 @@ namespace MicroBlog
                 labelInfo.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
                 labelInfo.LinkBehavior = LinkBehavior.NeverUnderline;
                 labelInfo.Text = ShareClass.BlogInfo[i].Text;
-                if (LinkIndex > 0)
+                if (LinkIndex >= 0)
                     labelInfo.Links.Add(LinkIndex, 23);
                 else if (labelInfo.Links.Count>0) labelInfo.Links.Clear();
 
@@ -307,13 +307,13 @@ namespace MicroBlog
 
         /// <summary>
         /// Rebuilds the address from the first "http" plus 23 characters, the same range given to
-        /// Links.Add. Substring throws if fewer than 23 characters follow.
+        /// Links.Add, or up to the end of the text where fewer than 23 characters follow.
         /// </summary>
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             LinkLabel l = (LinkLabel)sender;
             if (l.Links.Count > 0)
-                ShareClass.OpenWebSite(l.Text.Substring(l.Text.IndexOf("http"), 23));
+                ShareClass.OpenWebSite(l.Text.Substring(l.Text.IndexOf("http"), Math.Min(23, l.Text.Length - l.Text.IndexOf("http"))));
         }
 
         private void SubSenderZuanFa_Click(Object Sender, EventArgs e)
@@ -322,6 +322,7 @@ namespace MicroBlog
             // LocalId and type "A" are handed over through shared state and must be set before the
             // dialog opens.
             ShareClass.ReComment.LocalId = Convert.ToInt32(lab.Tag.ToString());
+            ShareClass.ReComment.Blog = ShareClass.BlogInfo[ShareClass.ReComment.LocalId];
             ShareClass.ReComment.type = "A";
             frmReComment frm = new frmReComment();
             frm.ShowDialog();
@@ -331,9 +332,10 @@ namespace MicroBlog
         private void SubSenderPinLun_Click(Object Sender, EventArgs e)
         {
             Label lab = (Label)Sender;
-            // LocalId stays set after this handler, because the comment button and the comment
-            // replies below rely on it to find the parent post.
+            // Blog keeps the parent post after this handler, because the comment button and the
+            // comment replies below rely on it, also after the main list has been reloaded.
             ShareClass.ReComment.LocalId = Convert.ToInt32(lab.Tag.ToString());
+            ShareClass.ReComment.Blog = ShareClass.BlogInfo[ShareClass.ReComment.LocalId];
             ShareClass.GetSubBlogInfo(ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Id);
             CreateSubSender();
         }
@@ -384,8 +386,7 @@ namespace MicroBlog
             ShareClass.GetPinLunZuanFaCount(ShareClass.GetZuanFaPingLunShu());
             int locationTop = 1;
 
-            // The parent post is read from BlogInfo at LocalId, so LocalId must be set before this
-            // runs.
+            // The parent post is read from ReComment.Blog, so Blog must be set before this runs.
             CreateMasterComment(locationTop);
             locationTop = 122;
             TextBox text = new TextBox();
@@ -441,7 +442,7 @@ namespace MicroBlog
             sizePL.Width = 60;
             pic.Size = sizePL;
             pic.SizeMode = PictureBoxSizeMode.StretchImage;
-            pic.Load(ShareClass.BlogInfo[ShareClass.ReComment.LocalId].UserInfo.Img);
+            pic.Load(ShareClass.ReComment.Blog.UserInfo.Img);
             pl.Controls.Add(pic);
 
             Label labelName = new Label();
@@ -453,10 +454,10 @@ namespace MicroBlog
             sizePL.Height = 16;
             labelName.Size = sizePL;
             labelName.BackColor = Color.Azure;
-            labelName.Text = ShareClass.BlogInfo[ShareClass.ReComment.LocalId].UserInfo.Name;
+            labelName.Text = ShareClass.ReComment.Blog.UserInfo.Name;
             pl.Controls.Add(labelName);
 
-            int LinkIndex = ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Text.IndexOf("http");
+            int LinkIndex = ShareClass.ReComment.Blog.Text.IndexOf("http");
             LinkLabel labelInfo = new LinkLabel();
             labelInfo.Name = "CommentMasterInfo";
             loc1.X = 90;
@@ -467,8 +468,8 @@ namespace MicroBlog
             labelInfo.Size = sizePL;
             labelInfo.BackColor = Color.Azure;
             labelInfo.LinkBehavior = LinkBehavior.NeverUnderline;
-            labelInfo.Text = ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Text;
-            if (LinkIndex > 0)
+            labelInfo.Text = ShareClass.ReComment.Blog.Text;
+            if (LinkIndex >= 0)
                 labelInfo.Links.Add(LinkIndex, 23);
             else if (labelInfo.Links.Count > 0) labelInfo.Links.Clear();
             pl.Controls.Add(labelInfo);
@@ -483,7 +484,7 @@ namespace MicroBlog
             sizePL.Width = 150;
             CreateAt.Size = sizePL;
             CreateAt.BackColor = Color.Azure;
-            CreateAt.Text = ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Created_At;
+            CreateAt.Text = ShareClass.ReComment.Blog.Created_At;
             pl.Controls.Add(CreateAt);
         }
 
@@ -555,7 +556,7 @@ namespace MicroBlog
                 labelInfo.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
                 labelInfo.LinkBehavior = LinkBehavior.NeverUnderline;
                 labelInfo.Text = ShareClass.SubBlogInfo[i].Text;
-                if (LinkIndex > 0)
+                if (LinkIndex >= 0)
                     labelInfo.Links.Add(LinkIndex, 23);
                 else if (labelInfo.Links.Count > 0) labelInfo.Links.Clear();
                 pl.Controls.Add(labelInfo);
@@ -600,7 +601,7 @@ namespace MicroBlog
         private void SubSenderCommentPinLun_Click(Object Sender, EventArgs e)
         {
             Label lab = (Label)Sender;
-            // F_LocalId picks the comment and LocalId still picks the parent post. Type "C" sets
+            // F_LocalId picks the comment and Blog still holds the parent post. Type "C" sets
             // the dialog for a reply to a comment.
             ShareClass.ReComment.F_LocalId = Convert.ToInt32(lab.Tag.ToString());
             ShareClass.ReComment.type = "C";
@@ -608,7 +609,7 @@ namespace MicroBlog
             frm.ShowDialog();
             frm.Dispose();
             // Reloads the comments after the dialog closes, so a reply shows up.
-            ShareClass.GetSubBlogInfo(ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Id);
+            ShareClass.GetSubBlogInfo(ShareClass.ReComment.Blog.Id);
             CreateSubSender();
         }
 
@@ -632,10 +633,10 @@ namespace MicroBlog
                 return;
             }
 
-            // The comment goes to the post chosen by LocalId, and the comment list is then fetched
-            // again and redrawn.
-            Sina.PostComment(ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Id, Text);
-            ShareClass.GetSubBlogInfo(ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Id);
+            // The comment goes to the post chosen by ReComment.Blog, and the comment list is then
+            // fetched again and redrawn.
+            Sina.PostComment(ShareClass.ReComment.Blog.Id, Text);
+            ShareClass.GetSubBlogInfo(ShareClass.ReComment.Blog.Id);
             CreateSubSender();
         }
 

@@ -25,13 +25,13 @@ namespace MicroBlog
             if (ShareClass.ReComment.type == "C")
                 lblSource.Text = ShareClass.SubBlogInfo[ShareClass.ReComment.F_LocalId].Text;
             else
-                lblSource.Text = ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Text;
+                lblSource.Text = ShareClass.ReComment.Blog.Text;
         } //frmReComment_Shown
 
         private void button1_Click(object sender, EventArgs e)
         {
             string Text = tbText.Text;
-            string id = ShareClass.BlogInfo[ShareClass.ReComment.LocalId].Id;
+            string id = ShareClass.ReComment.Blog.Id;
             if (ShareClass.ReComment.type == "A")
             {
                 if (Text.Length > 120)

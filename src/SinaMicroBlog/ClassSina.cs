@@ -126,13 +126,15 @@ namespace SinaMicroBlog
             using (FileStream file = new FileStream(filepath, FileMode.Open, FileAccess.Read))
             {
                 request.ContentLength = headBytes.Length + file.Length + tailBytes.Length;
-                Stream requestStream = request.GetRequestStream();
-                requestStream.Write(headBytes, 0, headBytes.Length);
-                byte[] buffer = new byte[Math.Min(4096, (int)file.Length)];
-                int count;
-                while ((count = file.Read(buffer, 0, buffer.Length)) != 0)
-                    requestStream.Write(buffer, 0, count);
-                requestStream.Write(tailBytes, 0, tailBytes.Length);
+                using (Stream requestStream = request.GetRequestStream())
+                {
+                    requestStream.Write(headBytes, 0, headBytes.Length);
+                    byte[] buffer = new byte[Math.Min(4096, (int)file.Length)];
+                    int count;
+                    while ((count = file.Read(buffer, 0, buffer.Length)) != 0)
+                        requestStream.Write(buffer, 0, count);
+                    requestStream.Write(tailBytes, 0, tailBytes.Length);
+                }
             }
             return ReadResponse(request.GetResponse());
         }
@@ -179,7 +181,7 @@ namespace SinaMicroBlog
         {
             GetSurplusTime();
             string url = ApiUrl + "statuses/friends_timeline.xml?" + AppKey;
-            if (Snice_id != "") url = url + "&snice_id=" + Snice_id;
+            if (Snice_id != "") url = url + "&since_id=" + Snice_id;
             if (Max_id != "") url = url + "&max_id=" + Max_id;
             if (Count != "") url = url + "&count=" + Count;
             if (Page != "") url = url + "&page=" + Page;
@@ -286,7 +288,7 @@ namespace SinaMicroBlog
         {
             GetSurplusTime();
             if (id == "") return "";
-            return GetYesAccessPostInfo(ApiUrl + "statuses/show/" + id + SuffixAdd);
+            return GetYesAccessInfo(ApiUrl + "statuses/show/" + id + SuffixAdd);
         }
 
         //关注人列表
@@ -371,7 +373,7 @@ namespace SinaMicroBlog
         {
             if (user_a == "" || user_b == "") return "";
             string url = ApiUrl + "friendships/exists.xml?" + AppKey + "&user_a=" + user_a + "&user_b=" + user_b;
-            return GetYesAccessPostInfo(url);
+            return GetYesAccessInfo(url);
         }
 
         //验证用户，失败时返回Wrong
@@ -423,7 +425,7 @@ namespace SinaMicroBlog
         {
             GetSurplusTime();
             if (page == "") page = "1";
-            return GetYesAccessPostInfo(ApiUrl + "favorites.xml?" + AppKey + "&page=" + page);
+            return GetYesAccessInfo(ApiUrl + "favorites.xml?" + AppKey + "&page=" + page);
         }
 
         //添加收藏，失败时返回空串
@@ -446,7 +448,7 @@ namespace SinaMicroBlog
         {
             GetSurplusTime();
             if (id == "") return "";
-            return GetYesAccessPostInfo(ApiUrl + "favorites/destroy/.xml?" + AppKey + "&id=" + id);
+            return GetYesAccessPostInfo(ApiUrl + "favorites/destroy/" + id + SuffixAdd);
         }
 
         //表情列表

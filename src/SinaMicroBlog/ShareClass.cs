@@ -48,6 +48,7 @@ namespace SinaMicroBlog
         public struct TReComment
         {
             public int LocalId;
+            public TBlogInfo Blog;//LocalId所选的微博，主列表重新载入后仍是它
             public string type;
             public int F_LocalId;
             public string PicFileName;
@@ -153,7 +154,7 @@ namespace SinaMicroBlog
                         case "friends_count": userinfo.FriendCount = Convert.ToInt32(nd.InnerText); break;
                         case "statuses_count": userinfo.statuses_count = Convert.ToInt32(nd.InnerText); break;
                         case "created_at":userinfo.CreateAt=nd.InnerText; break;
-                        case "status": XmlNode status=nd.ChildNodes[0];
+                        case "status": XmlNode status=nd;
                                       foreach(XmlNode child in status)
                                        {
                                         switch(child.Name)
@@ -186,6 +187,8 @@ namespace SinaMicroBlog
            }
            catch(Exception EX)
            { string s = EX.ToString(); }
+           finally
+           { if (response != null) response.Close(); }
            return Value;
 
        }       
@@ -193,10 +196,11 @@ namespace SinaMicroBlog
         {
             bool Value = true;
             byte[] buffer = new byte[1024];
+            Stream outStream = null;
             try
             {
                 if (File.Exists(FileName)) File.Delete(FileName);
-                Stream outStream = File.Create(FileName);
+                outStream = File.Create(FileName);
                 Stream inStream = response.GetResponseStream();
                 int l;
                 do
@@ -211,6 +215,7 @@ namespace SinaMicroBlog
             }
             catch
             {
+                if (outStream != null) { outStream.Close(); File.Delete(FileName); } //不留下下载了一半的图片
                 Value = false;
             }
             

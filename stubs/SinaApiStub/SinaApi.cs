@@ -289,13 +289,13 @@ namespace SinaApiStub
 
         private void Call(string path, NameValueCollection p, Dictionary<string, byte[]> files, User u, XmlWriter w)
         {
-            Match m = Regex.Match(path, @"^(statuses/destroy|statuses/show|statuses/comment_destroy|direct_messages/destroy)/(\d+)$");
+            Match m = Regex.Match(path, @"^(statuses/destroy|statuses/show|statuses/comment_destroy|direct_messages/destroy|favorites/destroy)/(\d+)$");
             string pathId = m.Success ? m.Groups[2].Value : null;
             if (m.Success) path = m.Groups[1].Value;
             switch (path)
             {
                 case "account/verify_credentials":
-                    WriteUser(w, Need(u), u);
+                    WriteUser(w, Need(u), u, true);
                     break;
                 case "account/rate_limit_status":
                     {
@@ -480,9 +480,9 @@ namespace SinaApiStub
                         WriteStatus(w, "status", s, u);
                     }
                     break;
-                case "favorites/destroy/":
+                case "favorites/destroy":
                     {
-                        Status s = FindStatus(p["id"]);
+                        Status s = FindStatus(pathId);
                         if (!Favorites(Need(u).Id).Remove(s.Id)) throw new ApiError(400, "40304:Error: not favorited!");
                         WriteStatus(w, "status", s, u);
                     }
@@ -527,7 +527,8 @@ namespace SinaApiStub
             return utc.AddHours(8).ToString("ddd MMM dd HH:mm:ss +0800 yyyy", CultureInfo.InvariantCulture);
         }
 
-        private void WriteUser(XmlWriter w, User x, User viewer)
+        //withStatus: the user's latest status inside, as a user that stands alone has it
+        private void WriteUser(XmlWriter w, User x, User viewer, bool withStatus = false)
         {
             w.WriteStartElement("user");
             w.WriteElementString("id", x.Id.ToString());
@@ -546,6 +547,15 @@ namespace SinaApiStub
             w.WriteElementString("favourites_count", Favorites(x.Id).Count.ToString());
             w.WriteElementString("created_at", Time(x.CreatedAt));
             w.WriteElementString("following", viewer != null && Follows(viewer.Id, x.Id) ? "true" : "false");
+            Status last = withStatus ? Newest(s => s.UserId == x.Id).FirstOrDefault() : null;
+            if (last != null)
+            {
+                w.WriteStartElement("status");
+                w.WriteElementString("created_at", Time(last.CreatedAt));
+                w.WriteElementString("id", last.Id.ToString());
+                w.WriteElementString("text", last.Text);
+                w.WriteEndElement();
+            }
             w.WriteEndElement();
         }
 

@@ -42,6 +42,7 @@ namespace MicroBlog.Tests
                 Assert.Equal("3", Menu(main, "删除一条博客", "3").SelectSingleNode("id").InnerText);
                 Assert.Throws<System.Net.WebException>(() => ShareClass.Sina.ShowBlogInfo("3"));
                 Assert.Equal(2, Xml(ShareClass.Sina.GetFriends_TimeLine("", "4", "2", "1")).SelectNodes("status").Count);
+                Assert.Equal(2, Xml(ShareClass.Sina.GetFriends_TimeLine("5", "", "", "")).SelectNodes("status").Count); //6 and the repost
             });
         }
 

@@ -43,6 +43,11 @@ namespace MicroBlog.Tests
 
                 Assert.Equal("多谢大家", ShareClass.SubBlogInfo[0].Text);
                 Assert.Equal("多谢大家", Texts(Side(main))[1]);
+
+                Click(Find<Label>(Side(main), "name2")); //明明's timeline replaces the list; the panel stays on its post
+                Find<TextBox>(Side(main), "TextSend").Text = "再谢";
+                Click(Find<Button>(Side(main), "btnEnter"));
+                Assert.Equal(new[] { "第一条微博，你好世界！", "再谢", "多谢大家", "你好！", "欢迎欢迎！" }, Texts(Side(main)));
             });
         }
 

@@ -12,10 +12,12 @@ namespace MicroBlog.Tests
         [Fact]
         public void LoginFillsSelfInfoSavesSettingsAndOpensMainWindow()
         {
+            File.Delete(Path.Combine(Dir, "AppTool.xml")); //the first login writes it
             Run("xiaocao", "xiaocao123", main =>
             {
                 Assert.True(main.Visible);
                 Assert.Equal("小草", ShareClass.SelfUserInfo.Name);
+                Assert.Equal("转发微博", ShareClass.SelfUserInfo.LastStatusText);
             }, savePassword: true);
 
             Assert.Contains("<UserName>" + XmlReadWrite.EncStr("xiaocao") + "</UserName>", Saved());

@@ -132,18 +132,24 @@ namespace MicroBlog.Tests
         {
             string bin = Path.Combine(Dir, "bin"), opened = Path.Combine(Dir, "opened.txt");
             Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "explorer"), "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+            File.WriteAllText(Path.Combine(bin, "explorer"), "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "explorer")).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
 
+            new ClassSina("xiaocao", "xiaocao123").uploadMessage("网址写错了 http:/t.cn"); //fewer than 23 characters from "http" on
+
             Run("xiaocao", "xiaocao123", main =>
             {
-                LinkLabel link = Find<LinkLabel>(Blog(main), "info2");
-                Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                foreach (string name in new[] { "info3", "info0" })
+                {
+                    LinkLabel link = Find<LinkLabel>(Blog(main), name);
+                    Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                    for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+                }
             });
-            for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+            for (int i = 0; i < 50 && File.ReadAllLines(opened).Length < 2; i++) System.Threading.Thread.Sleep(100);
 
-            Assert.Equal("http://t.cn/aaaaaaaaaa1", File.ReadAllText(opened).Trim());
+            Assert.Equal(new[] { "http://t.cn/aaaaaaaaaa1", "http:/t.cn" }, File.ReadAllLines(opened));
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace MicroBlog.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://api.t.sina.com.cn/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.t.sina.com.cn/")]
         public string ApiUrl {
             get {
                 return ((string)(this["ApiUrl"]));
