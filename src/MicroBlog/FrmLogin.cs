@@ -17,7 +17,7 @@ namespace MicroBlog
         {
             ShareClass.Sina = new ClassSina(tbUserName.Text, tbPwd.Text);
             //得到用户注册信息
-            string msg = ShareClass.Sina.Verify_Cedentials(tbUserName.Text, tbPwd.Text);
+            string msg = ShareClass.Sina.Verify_Credentials(tbUserName.Text, tbPwd.Text);
             if (msg == "Wrong")
             {
                 ShareClass.ShowBox("帐号或密码错误，请重新输入.");

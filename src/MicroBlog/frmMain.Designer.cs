@@ -231,7 +231,7 @@ namespace MicroBlog
 
         private void 删除一条博客ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            richTextBox1.Text=Sina.DestroySingeBlog(textBox1.Text);
+            richTextBox1.Text=Sina.DestroySingleBlog(textBox1.Text);
         }
 
         private void 转发一条微博ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -251,7 +251,7 @@ namespace MicroBlog
 
         private void 评论一条评论ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            richTextBox1.Text=Sina.ReplayComment(textBox1.Text,textBox2.Text,"评论某些评论");
+            richTextBox1.Text=Sina.ReplyComment(textBox1.Text,textBox2.Text,"评论某些评论");
         }
 
         private void 返回微博ID的内容和作者ToolStripMenuItem_Click(object sender, EventArgs e)

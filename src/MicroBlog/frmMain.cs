@@ -11,7 +11,7 @@ namespace MicroBlog
         /// Disposing a child also removes it from PlBlog.Controls, so index 0 is always the next
         /// control left. Walking the collection by a rising index would skip every other control.
         /// </summary>
-        private void DistroySender()
+        private void DestroySender()
         {
             while (PlBlog.Controls.Count > 0)
             {
@@ -23,7 +23,7 @@ namespace MicroBlog
         {
             // Clears the previous render first, because controls are positioned absolutely and a
             // second pass would stack over the old ones.
-            DistroySender();
+            DestroySender();
             ShareClass.GetPinLunZuanFaCount(ShareClass.GetZuanFaPingLunShu());
             // Layout: the post box sits at y=1 and is 80 high, the button at y=86, and the list
             // starts at y=115.
@@ -47,7 +47,7 @@ namespace MicroBlog
             sizeText.Height = 25;
             btnEnter.Size = sizeText;
             btnEnter.Text = "发 表";
-            btnEnter.Click += new EventHandler(SubSenderMater_Btn_Click);
+            btnEnter.Click += new EventHandler(SubSenderMaster_Btn_Click);
             PlBlog.Controls.Add(btnEnter);
             locationTop = 115;
 
@@ -93,7 +93,7 @@ namespace MicroBlog
                 pic.Tag = i;
                 pic.SizeMode = PictureBoxSizeMode.StretchImage;
                 pic.Load(ShareClass.BlogInfo[i].UserInfo.Img);
-                pic.MouseEnter += new EventHandler(SubSenderPictureBoxMouserEnter);
+                pic.MouseEnter += new EventHandler(SubSenderPictureBoxMouseEnter);
                 pl.Controls.Add(pic);
 
                 Label labelName = new Label();
@@ -108,7 +108,7 @@ namespace MicroBlog
                 labelName.BackColor = Color.Azure;
                 labelName.Cursor = Cursors.Hand;
                 labelName.Text = ShareClass.BlogInfo[i].UserInfo.Name;
-                labelName.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                labelName.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 labelName.Click += new EventHandler(SubSenderNiChen_Click);
                 pl.Controls.Add(labelName);
 
@@ -127,7 +127,7 @@ namespace MicroBlog
                 labelInfo.Size = sizePL;
                 labelInfo.Tag = i;
                 labelInfo.BackColor = Color.Azure;
-                labelInfo.MouseEnter += new EventHandler(SubSenderTextMouserEnter);
+                labelInfo.MouseEnter += new EventHandler(SubSenderTextMouseEnter);
                 labelInfo.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
                 labelInfo.LinkBehavior = LinkBehavior.NeverUnderline;
                 labelInfo.Text = ShareClass.BlogInfo[i].Text;
@@ -148,7 +148,7 @@ namespace MicroBlog
                 labelZuanFa.Size = sizePL;
                 labelZuanFa.Tag = i;
                 labelZuanFa.BackColor = Color.Azure;
-                labelZuanFa.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                labelZuanFa.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 labelZuanFa.Click += new EventHandler(SubSenderZuanFa_Click);
                 labelZuanFa.Text = "转发:" + ShareClass.GetZuanFaCount(ShareClass.BlogInfo[i].Id);
                 labelZuanFa.Cursor = Cursors.Hand;
@@ -162,7 +162,7 @@ namespace MicroBlog
                 labelPingLun.Size = sizePL;
                 labelPingLun.Tag = i;
                 labelPingLun.BackColor = Color.Azure;
-                labelPingLun.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                labelPingLun.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 labelPingLun.Click += new EventHandler(SubSenderPinLun_Click);
                 labelPingLun.Text = "评论:" + ShareClass.GetPingLunCount(ShareClass.BlogInfo[i].Id);
                 labelPingLun.Cursor = Cursors.Hand;
@@ -176,7 +176,7 @@ namespace MicroBlog
                 labelShouChang.Size = sizePL;
                 labelShouChang.Tag = i;
                 labelShouChang.BackColor = Color.Azure;
-                labelShouChang.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                labelShouChang.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 labelShouChang.Click += new EventHandler(SubSenderShouChang_Click);
                 labelShouChang.Cursor = Cursors.Hand;
                 labelShouChang.Text = "收藏它";
@@ -191,7 +191,7 @@ namespace MicroBlog
                 CreateAt.Size = sizePL;
                 CreateAt.Tag = i;
                 CreateAt.BackColor = Color.Azure;
-                CreateAt.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                CreateAt.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 CreateAt.Text = ShareClass.BlogInfo[i].Created_At;
                 pl.Controls.Add(CreateAt);
                 // The picture is placed at x=110, y=82, and is 100 high. It fits only because the
@@ -209,7 +209,7 @@ namespace MicroBlog
                     Img.Tag = i;
                     Img.Cursor = Cursors.Hand;
                     Img.Load(ShareClass.GetImgNameAndPathAndDown(ShareClass.BlogInfo[i].ImgICon, "C"));
-                    Img.MouseEnter += new EventHandler(SubSenderPictureBoxMouserEnter);
+                    Img.MouseEnter += new EventHandler(SubSenderPictureBoxMouseEnter);
                     Img.Click += new EventHandler(SubSenderPictureBox_Click);
                     pl.Controls.Add(Img);
                 }
@@ -220,7 +220,7 @@ namespace MicroBlog
             
         }
 
-        private void SubSenderMater_Btn_Click(Object Sender, EventArgs e)
+        private void SubSenderMaster_Btn_Click(Object Sender, EventArgs e)
         {
             String Text="";
             // The post box is the first control added, so it is found even though this loop never
@@ -275,19 +275,19 @@ namespace MicroBlog
         /// <summary>
         /// LinkLabel is a separate handler because the cast below needs the exact control type.
         /// </summary>
-        private void SubSenderTextMouserEnter(Object Sender, EventArgs e)
+        private void SubSenderTextMouseEnter(Object Sender, EventArgs e)
         {
             LinkLabel labelInfo = (LinkLabel)Sender;
             PnlMouseEnter(labelInfo.Parent, e);
         }
 
-        private void SubSenderLabelMouserEnter(Object Sender, EventArgs e)
+        private void SubSenderLabelMouseEnter(Object Sender, EventArgs e)
         {
             Label labelInfo = (Label)Sender;
             PnlMouseEnter(labelInfo.Parent, e);
         }
 
-        private void SubSenderPictureBoxMouserEnter(Object Sender, EventArgs e)
+        private void SubSenderPictureBoxMouseEnter(Object Sender, EventArgs e)
         {
             PictureBox pic = (PictureBox)Sender;
             PnlMouseEnter(pic.Parent, e);
@@ -365,10 +365,10 @@ namespace MicroBlog
 
         #region 转发那一套
         //微博内容
-        private void DistroySubSender()
+        private void DestroySubSender()
         {
             // Removes and disposes every child of pl2, including the controls the designer placed
-            // there, for the same index-0 reason as DistroySender.
+            // there, for the same index-0 reason as DestroySender.
             while (pl2.Controls.Count > 0)
             {
                 pl2.Controls[0].Dispose();
@@ -382,7 +382,7 @@ namespace MicroBlog
         private void CreateSubSender()
         {
             pl2.Width = 400;
-            DistroySubSender();
+            DestroySubSender();
             ShareClass.GetPinLunZuanFaCount(ShareClass.GetZuanFaPingLunShu());
             int locationTop = 1;
 
@@ -522,7 +522,7 @@ namespace MicroBlog
                 pic.Tag = i;
                 pic.SizeMode = PictureBoxSizeMode.StretchImage;
                 pic.Load(ShareClass.SubBlogInfo[i].User.Img);
-                pic.MouseEnter += new EventHandler(SubSenderPictureBoxMouserEnter);
+                pic.MouseEnter += new EventHandler(SubSenderPictureBoxMouseEnter);
                 pl.Controls.Add(pic);
 
                 Label labelName = new Label();
@@ -537,7 +537,7 @@ namespace MicroBlog
                 labelName.BackColor = Color.Azure;
                 labelName.Text = ShareClass.SubBlogInfo[i].User.Name;
                 labelName.Cursor = Cursors.Hand;
-                labelName.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                labelName.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 labelName.Click += new EventHandler(SubSenderPinLunNiChen_Click);
                 pl.Controls.Add(labelName);
 
@@ -552,7 +552,7 @@ namespace MicroBlog
                 labelInfo.Size = sizePL;
                 labelInfo.Tag = i;
                 labelInfo.BackColor = Color.Azure;
-                labelInfo.MouseEnter += new EventHandler(SubSenderTextMouserEnter);
+                labelInfo.MouseEnter += new EventHandler(SubSenderTextMouseEnter);
                 labelInfo.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
                 labelInfo.LinkBehavior = LinkBehavior.NeverUnderline;
                 labelInfo.Text = ShareClass.SubBlogInfo[i].Text;
@@ -575,7 +575,7 @@ namespace MicroBlog
                 labelPingLun.Size = sizePL;
                 labelPingLun.Tag = i;
                 labelPingLun.BackColor = Color.Azure;
-                labelPingLun.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                labelPingLun.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 labelPingLun.Click += new EventHandler(SubSenderCommentPinLun_Click);
                 labelPingLun.Cursor = Cursors.Hand;
                 labelPingLun.Text = "评论";   
@@ -590,7 +590,7 @@ namespace MicroBlog
                 CreateAt.Size = sizePL;
                 CreateAt.Tag = i;
                 CreateAt.BackColor = Color.Azure;
-                CreateAt.MouseEnter += new EventHandler(SubSenderLabelMouserEnter);
+                CreateAt.MouseEnter += new EventHandler(SubSenderLabelMouseEnter);
                 CreateAt.Text = ShareClass.SubBlogInfo[i].CreateAt;
                 pl.Controls.Add(CreateAt);
 

@@ -51,7 +51,7 @@ namespace MicroBlog
                 if (ShareClass.ReComment.type == "B")
                     ShareClass.Sina.PostComment(id, Text);
                 else
-                    ShareClass.Sina.ReplayComment(id, ShareClass.SubBlogInfo[ShareClass.ReComment.F_LocalId].Id, Text);
+                    ShareClass.Sina.ReplyComment(id, ShareClass.SubBlogInfo[ShareClass.ReComment.F_LocalId].Id, Text);
             }
             this.Close();
         } //button1_Click

@@ -177,11 +177,11 @@ namespace SinaMicroBlog
         }
 
         //关注人的微博
-        public string GetFriends_TimeLine(string Snice_id, string Max_id, string Count, string Page)
+        public string GetFriends_TimeLine(string Since_id, string Max_id, string Count, string Page)
         {
             GetSurplusTime();
             string url = ApiUrl + "statuses/friends_timeline.xml?" + AppKey;
-            if (Snice_id != "") url = url + "&since_id=" + Snice_id;
+            if (Since_id != "") url = url + "&since_id=" + Since_id;
             if (Max_id != "") url = url + "&max_id=" + Max_id;
             if (Count != "") url = url + "&count=" + Count;
             if (Page != "") url = url + "&page=" + Page;
@@ -236,7 +236,7 @@ namespace SinaMicroBlog
         }
 
         //删除一条微博
-        public string DestroySingeBlog(string id)
+        public string DestroySingleBlog(string id)
         {
             GetSurplusTime();
             if (id == "") return "";
@@ -273,7 +273,7 @@ namespace SinaMicroBlog
         }
 
         //回复评论
-        public string ReplayComment(string id, string cid, string comment)
+        public string ReplyComment(string id, string cid, string comment)
         {
             GetSurplusTime();
             if (id == "") return "";
@@ -377,7 +377,7 @@ namespace SinaMicroBlog
         }
 
         //验证用户，失败时返回Wrong
-        public string Verify_Cedentials(string user_name, string user_pwd)
+        public string Verify_Credentials(string user_name, string user_pwd)
         {
             UserName = user_name;
             UserPwd = user_pwd;

@@ -226,7 +226,7 @@ namespace SinaMicroBlog
         {
             string name = Path.Combine(GetAppPath(), "Img", "tmp");
             if (!Directory.Exists(name))
-                CreateDirtroy(name);
+                CreateDirectory(name);
             string dir = name;
             name = Path.Combine(name, type + UrlToFileName(Url));
             if (!IsInsideFolder(dir, name))
@@ -245,7 +245,7 @@ namespace SinaMicroBlog
         {
             string name = Path.Combine(GetAppPath(), "Img", "tmp");
             if (!Directory.Exists(name))
-                CreateDirtroy(name);
+                CreateDirectory(name);
             string dir = name;
             name = Path.Combine(name, UrlToFileName(Url));
             if (!IsInsideFolder(dir, name))
@@ -272,7 +272,7 @@ namespace SinaMicroBlog
             }
         }
         //新建制定的文件夹
-       public static bool CreateDirtroy(string APath)
+       public static bool CreateDirectory(string APath)
         {
             Directory.CreateDirectory(APath);
             return true;

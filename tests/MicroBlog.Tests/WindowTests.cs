@@ -99,7 +99,7 @@ namespace MicroBlog.Tests
             Assert.Equal("小草儿", ShareClass.SelfUserInfo.Name);
             Assert.EndsWith("1001_1.jpg", ShareClass.SelfUserInfo.Img);
             Assert.Equal(60, avatarWidth);
-            string again = new ClassSina("xiaocao", "xiaocao123").Verify_Cedentials("xiaocao", "xiaocao123");
+            string again = new ClassSina("xiaocao", "xiaocao123").Verify_Credentials("xiaocao", "xiaocao123");
             Assert.Contains("<screen_name>小草儿</screen_name>", again);
             Assert.Contains("<gender>f</gender>", again);
             Assert.Contains("<description>新的简介</description>", again);
