@@ -31,7 +31,7 @@ namespace MicroBlog
                 ShareClass.SelfUserInfo = ShareClass.GetUserInfo(xRoot);
                 SaveToTUser();
                 XmlReadWrite.WriteString();                
-                ShareClass.IsTrue = "true";
+                ShareClass.IsOnline = "true";
                 this.Close();
             } //else            
         } //button1_Click

@@ -162,8 +162,8 @@ namespace MicroBlog
         #region Fields
 
         private SinaMicroBlog.ClassSina Sina;
-        private int Hotkey1;
-        private Hotkey id1;
+        private int hotkeyId;
+        private Hotkey hotkey;
 
         #endregion
 
@@ -294,13 +294,13 @@ namespace MicroBlog
             FrmLogin frm = new FrmLogin();
             frm.ShowDialog();
             frm.Dispose();
-            if (SinaMicroBlog.ShareClass.IsTrue != "true")
+            if (SinaMicroBlog.ShareClass.IsOnline != "true")
                 Application.Exit();
             else
             {
-                id1 = new Hotkey(Handle);
-                Hotkey1 = id1.RegisterHotkey(Keys.F2, Hotkey.KeyFlags.MOD_CONTROL);
-                id1.OnHotkey += new HotkeyEventHandler(OnHotkey); 
+                hotkey = new Hotkey(Handle);
+                hotkeyId = hotkey.RegisterHotkey(Keys.F2, Hotkey.KeyFlags.MOD_CONTROL);
+                hotkey.OnHotkey += new HotkeyEventHandler(OnHotkey); 
             }
         }
 
@@ -352,7 +352,7 @@ namespace MicroBlog
 
         private void frmMain_Shown(object sender, EventArgs e)
         {
-            if (SinaMicroBlog.ShareClass.IsTrue != "true") return; //取消登陆后Mono仍然触发Shown
+            if (SinaMicroBlog.ShareClass.IsOnline != "true") return; //取消登陆后Mono仍然触发Shown
             Sina = SinaMicroBlog.ShareClass.Sina;
             SinaMicroBlog.ShareClass.GetBlogInfo(Sina.GetFriends_TimeLine("", "", "", ""));
             CreateSender();
@@ -383,7 +383,7 @@ namespace MicroBlog
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (id1 != null) id1.UnregisterHotkeys();
+            if (hotkey != null) hotkey.UnregisterHotkeys();
             DelTmpFiles();
         }
 
@@ -466,7 +466,7 @@ namespace MicroBlog
         //热键
         public void OnHotkey(int HotkeyID)
         {
-            if (HotkeyID == Hotkey1)
+            if (HotkeyID == hotkeyId)
             {
                 frmMsg frm = new frmMsg();
                 frm.ShowDialog();

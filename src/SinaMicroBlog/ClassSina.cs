@@ -463,7 +463,7 @@ namespace SinaMicroBlog
         /// </summary>
         public void GetSurplusTime()
         {
-            if (ShareClass.IsTrue == "false") return; //已因点击数用完而退出：Mono中退出后再弹出提示框会使程序无法结束
+            if (ShareClass.IsOnline == "false") return; //已因点击数用完而退出：Mono中退出后再弹出提示框会使程序无法结束
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.LoadXml(GetApiState());
             XmlNode node = xmldoc.DocumentElement.ChildNodes[0];
@@ -482,13 +482,13 @@ namespace SinaMicroBlog
             if (hits < 9)
             {
                 ShareClass.ShowBox("你的单小时点击数已满，请" + Convert.ToString(Convert.ToInt32(secondsLeft) / 60) + "分钟后再登陆．");
-                ShareClass.IsTrue = "false";
+                ShareClass.IsOnline = "false";
                 Application.Exit();
             }
             if (limit < 9)
             {
                 ShareClass.ShowBox("你的单小时限制数已满，请" + Convert.ToString(Convert.ToInt32(secondsLeft) / 60) + "分钟后再登陆．");
-                ShareClass.IsTrue = "false";
+                ShareClass.IsOnline = "false";
                 Application.Exit();
             }
         } //GetSurplusTime

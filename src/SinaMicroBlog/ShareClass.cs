@@ -15,7 +15,7 @@ namespace SinaMicroBlog
         public static List<TCommentInfo> SubBlogInfo = new List<TCommentInfo>();
         public static ClassSina Sina;
         public static TReComment ReComment=new TReComment();
-        public static string IsTrue;//判断当前在线还是不在线
+        public static string IsOnline;//判断当前在线还是不在线
         public static TUserInfo SelfUserInfo;//取得自己信息
         public static List<TPinLunZuanFaCount> PinLunZuanFaCount = new List<TPinLunZuanFaCount>();//取得微博转发与评论的个数
         public struct TBlogInfo

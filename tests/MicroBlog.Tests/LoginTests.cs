@@ -36,7 +36,7 @@ namespace MicroBlog.Tests
             Click(Get<Button>(login, "button1"));
 
             Assert.Equal(new[] { "帐号或密码错误，请重新输入." }, Boxes);
-            Assert.NotEqual("true", ShareClass.IsTrue);
+            Assert.NotEqual("true", ShareClass.IsOnline);
             Assert.Equal(before, Saved());
         }
 
@@ -44,7 +44,7 @@ namespace MicroBlog.Tests
         public void NextStartShowsSavedLoginAndLogsInByItselfAfterSixTicks()
         {
             Run("xiaocao", "xiaocao123", main => { }, savePassword: true, autoLogin: true);
-            ShareClass.IsTrue = null;
+            ShareClass.IsOnline = null;
 
             FrmLogin login = new FrmLogin();
             login.Show();
@@ -53,9 +53,9 @@ namespace MicroBlog.Tests
             Assert.True(Get<CheckBox>(login, "chkSavePwd").Checked);
             Assert.True(Get<CheckBox>(login, "chkLogin").Checked);
             for (int i = 0; i < 5; i++) Call(login, "timer1_Tick", login, System.EventArgs.Empty);
-            Assert.Null(ShareClass.IsTrue);
+            Assert.Null(ShareClass.IsOnline);
             Call(login, "timer1_Tick", login, System.EventArgs.Empty);
-            Assert.Equal("true", ShareClass.IsTrue);
+            Assert.Equal("true", ShareClass.IsOnline);
         }
 
         [Fact]
@@ -80,7 +80,7 @@ namespace MicroBlog.Tests
 
             Assert.True(main.IsDisposed);
             Assert.False(Get<NotifyIcon>(main, "notifyIcon").Visible); //the tray icon is gone before Mono closes its X connection
-            Assert.NotEqual("true", ShareClass.IsTrue);
+            Assert.NotEqual("true", ShareClass.IsOnline);
         }
     }
 }

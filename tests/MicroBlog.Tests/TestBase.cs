@@ -45,7 +45,7 @@ namespace MicroBlog.Tests
             Server.Start(0);
             Properties.Settings.Default["ApiUrl"] = "http://127.0.0.1:" + Server.Port + "/";
             TUser.UserState = new TAppTool();
-            ShareClass.IsTrue = null;
+            ShareClass.IsOnline = null;
             ShareClass.ReComment = new ShareClass.TReComment();
             ShareClass.BlogInfo.Clear();
             ShareClass.SubBlogInfo.Clear();

@@ -71,7 +71,7 @@ namespace MicroBlog.Tests
                 Click(Get<ToolStripMenuItem>(main, "打开微博发送窗口ToolStripMenuItem"));
                 IMessageFilter hotkey = ((IEnumerable)typeof(Application).GetField("message_filters", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
                     .OfType<frmMain.Hotkey>().Last();
-                Message m = Message.Create(main.Handle, 786, (IntPtr)Get<int>(main, "Hotkey1"), IntPtr.Zero);
+                Message m = Message.Create(main.Handle, 786, (IntPtr)Get<int>(main, "hotkeyId"), IntPtr.Zero);
                 Assert.True(hotkey.PreFilterMessage(ref m));
             });
             Assert.Equal(2, opened);
