@@ -375,8 +375,7 @@ namespace MicroBlog
 
         private void DelTmpFiles()
         {
-            List<String> lstFiles = new List<String>();
-            lstFiles = SinaMicroBlog.ShareClass.GetFiles(Path.Combine(SinaMicroBlog.ShareClass.GetAppPath(), "Img", "tmp"), "*");
+            List<String> lstFiles = SinaMicroBlog.ShareClass.GetFiles(Path.Combine(SinaMicroBlog.ShareClass.GetAppPath(), "Img", "tmp"), "*");
             foreach (String fileName in lstFiles)
                 File.Delete(fileName);
         }

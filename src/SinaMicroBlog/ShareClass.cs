@@ -154,8 +154,7 @@ namespace SinaMicroBlog
                         case "friends_count": userinfo.FriendCount = Convert.ToInt32(nd.InnerText); break;
                         case "statuses_count": userinfo.statuses_count = Convert.ToInt32(nd.InnerText); break;
                         case "created_at":userinfo.CreateAt=nd.InnerText; break;
-                        case "status": XmlNode status=nd;
-                                      foreach(XmlNode child in status)
+                        case "status": foreach(XmlNode child in nd)
                                        {
                                         switch(child.Name)
                                          {
@@ -174,19 +173,17 @@ namespace SinaMicroBlog
        {
            bool Value = false;
            WebResponse response = null;
-           Stream stream = null;
            try
            {
                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
                response = request.GetResponse();
-               stream = response.GetResponseStream();
                if (!response.ContentType.ToLower().StartsWith("text/"))
                {
                    Value = SaveBinaryFile(response, FileName);
                }
            }
-           catch(Exception EX)
-           { string s = EX.ToString(); }
+           catch
+           { }
            finally
            { if (response != null) response.Close(); }
            return Value;
@@ -302,7 +299,6 @@ namespace SinaMicroBlog
      {
          List<string> list = new List<string>();
          DirectoryInfo di = new DirectoryInfo(DirName);         
-         System.IO.DirectoryInfo[] subdir = di.GetDirectories();         
          System.IO.FileInfo[] fi = di.GetFiles();
          foreach (FileInfo f in fi)
          {
